@@ -1,0 +1,67 @@
+using System;
+using Zalderex.Hessian.Client;
+using Zalderex.Hessian.Client.Exception;
+using Zalderex.Hessian.Client.Serialization;
+using Zalderex.Product.Aldelor.Exoservice;
+
+namespace Zalderex.Product.Aldelor.Robotservice
+{
+    /// <summary>
+    /// Robot login client; it uses the "Robotservice" section and no session ID, since it creates
+    /// the session.
+    /// </summary>
+    public class LoginService : AbstractService, ILoginService
+    {
+        public LoginService()
+        {
+            Initialize();
+        }
+
+        private void Initialize()
+        {
+			Configurer configurer = (Configurer) Zalderex.Application.Configuration.Configurers["Robotservice"];
+			string url = configurer.GetURL("Login");
+            m_exoserviceInvoker = new ExoserviceInvoker(new Uri(url));
+        }
+
+        public string Login(string robotID, string loginPassword)
+        {
+            try
+            {
+                MethodInformation methodInformation =
+                    new MethodInformation("LoginRobotservice", "login", new object[] {robotID, loginPassword},
+                                          typeof (string));
+                // Stores the returned ID as the session ID, which services built after this put in
+                // their URLs.
+                Zalderex.Application.Session.ID = (string)m_exoserviceInvoker.Invoke(methodInformation);
+				return Zalderex.Application.Session.ID;
+            }
+            catch (Exception exception)
+            {
+                throw StandardizeException(exception);
+            }
+        }
+    }
+}
+
+namespace Zalderex.Product.Aldelor.Exoservice
+{
+    /// <summary>
+    /// Raised when username and password do not match; a LoginException.
+    /// </summary>
+    public class LoginFailureException : LoginException
+    {
+        public LoginFailureException() : this("Username and password do not match.")
+        {
+        }
+
+        public LoginFailureException(string errorMessage) : base(errorMessage)
+        {
+        }
+
+        public LoginFailureException(string errorMessage, Exception innerException) : 
+            base(errorMessage, innerException)
+        {
+        }
+    }
+}
