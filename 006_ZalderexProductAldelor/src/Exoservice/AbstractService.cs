@@ -52,12 +52,12 @@ namespace Zalderex.Product.Aldelor.Exoservice
                     {
                         buffer = new byte[30000];
                         length = responseStream.Read(buffer, 0, 30000);
-                        // The first 16 bytes of a valid reply are a header whose chars 2 to 15
-                        // must read "ALDELOR.Response"; they are dropped before dearchiving.
+                        // The first 16 bytes of a valid reply are a header that must read
+                        // "ALDELOR.Response"; they are dropped before dearchiving.
                         if (isFirstRead)
                         {
                             char[] chars = Encoding.UTF8.GetChars(buffer, 0, 16);
-                            string header = new string(chars, 2, 14);
+                            string header = new string(chars, 0, 16);
                             // On a header mismatch the same request is sent once more on the same
                             // WebRequest and that read replaces the first one.
                             if (header != "ALDELOR.Response")
@@ -109,7 +109,7 @@ namespace Zalderex.Product.Aldelor.Exoservice
             }
             
             /// <summary>
-            /// Checks the same 16-char header as Invoke; returns true only when chars 2 to 15 read
+            /// Checks the same 16-char header as Invoke; returns true only when the 16 chars read
             /// "ALDELOR.Response".
             /// </summary>
             protected bool Validates(Stream responseStream)
@@ -117,7 +117,7 @@ namespace Zalderex.Product.Aldelor.Exoservice
                 StreamReader reader = new StreamReader(responseStream, Encoding.UTF8);
                 char[] chars = new char[16];
                 reader.Read(chars, 0, 16);
-                string header = new string(chars, 2, 14);
+                string header = new string(chars, 0, 16);
                 if (header == "ALDELOR.Response")
                 {
                     return true;

@@ -1,0 +1,9 @@
+namespace Zalderex.Application
+{
+	/// <summary>
+	/// Marks a configurer, the reader of one configuration section stored in Configuration.
+	/// </summary>
+	public interface IConfigurer
+	{
+	}
+}
