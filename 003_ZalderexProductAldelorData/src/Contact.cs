@@ -203,11 +203,10 @@ namespace Zalderex.Product.Aldelor.Data
 		public void Serialize(IObjectArchivation objectArchivation)
 		{
 			// The ids are skipped only when they equal long.MinValue, so a default zero is still
-			// written. The owner id is written under "ownerHId", while Deserialize reads it under
-			// "ownerHID".
+			// written.
 			if (m_ownerHId != long.MinValue)
 			{
-				objectArchivation.ArchiveString("ownerHId");
+				objectArchivation.ArchiveString("ownerHID");
 				objectArchivation.ArchiveLong(m_ownerHId);
 			}
 

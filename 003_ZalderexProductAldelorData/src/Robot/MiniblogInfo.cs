@@ -79,8 +79,7 @@ namespace Zalderex.Product.Aldelor.Data.Robot
 			//字符串。
 			if( string.IsNullOrEmpty(m_accountID) == false )
 			{
-				// Written under the name accountId, with a lower-case d.
-				objectArchivation.ArchiveString("accountId");
+				objectArchivation.ArchiveString("accountID");
 				objectArchivation.ArchiveString(m_accountID);
 			}
 
@@ -105,7 +104,6 @@ namespace Zalderex.Product.Aldelor.Data.Robot
 				string key = objectDearchivation.DearchiveString();
 				switch( key )
 				{
-					// Matches accountID spelled with a capital D.
 					case "accountID":
 						m_accountID = objectDearchivation.DearchiveString();
 						break;

@@ -93,9 +93,8 @@ namespace Zalderex.Product.Aldelor.Exoservice
 				MethodInformation methodInformation=new MethodInformation("BindingExoservice",
 								"getPhones",new object[]{queryCriteria},typeof(p::IPhone[]));
 
-				// The result may be whatever the server sends, including null, and is not copied
-				// or checked here.
-				return (p::IPhone[])m_exoserviceInvoker.Invoke(methodInformation);
+				// The reply is a Hessian list, which decodes to an ArrayList.
+				return (p::IPhone[])((System.Collections.ArrayList)m_exoserviceInvoker.Invoke(methodInformation)).ToArray(typeof(p::IPhone));
 			}
 			catch(Exception exception)
 			{
@@ -116,7 +115,7 @@ namespace Zalderex.Product.Aldelor.Exoservice
 				MethodInformation methodInformation=new MethodInformation("BindingExoservice",
 					"getEconnections",new object[]{queryCriteria},typeof(p::IEconnection[]));
 
-				return (p::IEconnection[])m_exoserviceInvoker.Invoke(methodInformation);
+				return (p::IEconnection[])((System.Collections.ArrayList)m_exoserviceInvoker.Invoke(methodInformation)).ToArray(typeof(p::IEconnection));
 			}
 			catch(Exception exception)
 			{

@@ -82,9 +82,8 @@ namespace Zalderex.Product.Aldelor.Exoservice
 				MethodInformation methodInformation=new MethodInformation("MiniblogExoservice",
 							"loadMiniblogs",new object[]{miniblogIDs,updatingTime},typeof(IMiniblog[]));
 
-				// The documented null result on failure comes straight from the server reply; this
-				// method adds no check of its own.
-				return (IMiniblog[])m_exoserviceInvoker.Invoke(methodInformation);
+				// The reply is a Hessian list, which decodes to an ArrayList.
+				return (IMiniblog[])((System.Collections.ArrayList)m_exoserviceInvoker.Invoke(methodInformation)).ToArray(typeof(IMiniblog));
 			}
 			catch(Exception exception)
 			{
