@@ -31,8 +31,6 @@ namespace BackEnd.Tests
                 Thread.Sleep(50);
                 s_splash = (Form)typeof(SubMain).GetField("s_splash", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             }
-            // The program's Aldelor.config points at the stand-in's usual port; the tests run theirs.
-            OnUi(() => ServiceStandIn.Configure());
         }
 
         internal static void OnUi(Action action)
@@ -60,9 +58,14 @@ namespace BackEnd.Tests
             return OnUi(() => box.Controls.OfType<TextBox>().First().Text);
         }
 
+        private static void RaiseClick(Control control)
+        {
+            control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
         internal static void Click(Control control)
         {
-            OnUi(() => control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty }));
+            OnUi(() => RaiseClick(control));
         }
 
         /// <summary>
@@ -70,7 +73,12 @@ namespace BackEnd.Tests
         /// </summary>
         internal static string ClickForMessage(Control control)
         {
-            s_splash.BeginInvoke(new Action(() => control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty })));
+            ManualResetEvent clicked = new ManualResetEvent(false);
+            s_splash.BeginInvoke(new Action(() =>
+            {
+                RaiseClick(control);
+                clicked.Set();
+            }));
             for (int i = 0; i < 200; i++)
             {
                 Thread.Sleep(50);
@@ -79,7 +87,7 @@ namespace BackEnd.Tests
                 {
                     string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                     OnUi(() => box.Close());
-                    OnUi(() => { });
+                    clicked.WaitOne(10000);
                     return text;
                 }
             }
@@ -87,12 +95,14 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// Back to the splash, then the login form, signed in as the seed's account lisi.
+        /// Points the program at the tests' stand-in (its Aldelor.config names the usual port),
+        /// goes back to the splash, then the login form, and signs in as the seed's account lisi.
         /// </summary>
         internal static Form SignIn()
         {
             OnUi(() =>
             {
+                ServiceStandIn.Configure();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     if (form.Name != "splash")
                         SubMain.Hide(form);

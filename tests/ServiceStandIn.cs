@@ -21,12 +21,20 @@ namespace BackEnd.Tests
 
         static ServiceStandIn()
         {
-            Address = string.Format("http://127.0.0.1:{0}/", HessianTests.FreePort());
-            AldelorServer.Server server = new AldelorServer.Server(Address, "seed.xml", TextWriter.Synchronized(Log));
-            server.Start();
+            Address = Start();
         }
 
-        internal static XmlNode Section(string section, string path, params string[] services)
+        /// <summary>
+        /// Starts a stand-in of its own, fresh from the seed, and gives its address.
+        /// </summary>
+        internal static string Start()
+        {
+            string address = string.Format("http://127.0.0.1:{0}/", HessianTests.FreePort());
+            new AldelorServer.Server(address, "seed.xml", TextWriter.Synchronized(Log)).Start();
+            return address;
+        }
+
+        private static XmlNode Section(string address, string section, string path, params string[] services)
         {
             XmlDocument document = new XmlDocument();
             XmlElement root = (XmlElement)document.AppendChild(document.CreateElement(section));
@@ -35,17 +43,22 @@ namespace BackEnd.Tests
             {
                 XmlElement node = (XmlElement)list.AppendChild(document.CreateElement("Service"));
                 node.SetAttribute("name", service);
-                node.SetAttribute("url", Address + path + "/" + service);
+                node.SetAttribute("url", address + path + "/" + service);
             }
             return root;
         }
 
         internal static void Configure()
         {
+            Configure(Address);
+        }
+
+        internal static void Configure(string address)
+        {
             Hashtable configurers = new Hashtable();
-            configurers.Add("Exoservice", new SectionConfigurer(Section("Exoservice", "exoservice",
+            configurers.Add("Exoservice", new SectionConfigurer(Section(address, "Exoservice", "exoservice",
                 "Login", "Logout", "Registration", "Account", "Profiling", "Miniblog", "Phonebook", "Binding", "Upgrading")));
-            configurers.Add("Robotservice", new SectionConfigurer(Section("Robotservice", "robotservice",
+            configurers.Add("Robotservice", new SectionConfigurer(Section(address, "Robotservice", "robotservice",
                 "Login", "Pinning", "Reporting", "Updating", "Chatting")));
             Configuration.Configurator = configurers;
         }

@@ -86,8 +86,9 @@ namespace ElmeRen
                 }
 
                 XmlNode configurationNode = s_configurationData["configuration"];
-                // Requires a configuration root with an Exoservice child in the file.
+                // Requires a configuration root with Exoservice and Robotservice children in the file.
                 s_configurerLookup.Add("Exoservice", new ExoserviceConfigurer(configurationNode["Exoservice"]));
+                s_configurerLookup.Add("Robotservice", new ExoserviceConfigurer(configurationNode["Robotservice"]));
             }
 
             public static void Close()
