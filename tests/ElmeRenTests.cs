@@ -26,7 +26,8 @@ namespace BackEnd.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            for (int i = 0; i < 200 && (s_splash == null || !s_splash.IsHandleCreated); i++)
+            // Invoke runs on the calling thread until the splash's handle knows its thread.
+            for (int i = 0; i < 200 && (s_splash == null || !s_splash.IsHandleCreated || !s_splash.InvokeRequired); i++)
             {
                 Thread.Sleep(50);
                 s_splash = (Form)typeof(SubMain).GetField("s_splash", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
