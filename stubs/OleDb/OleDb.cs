@@ -11,7 +11,7 @@ namespace System.Data.OleDb
     /// Opens the file named by the Data Source of the connection string (backslashes as
     /// separators); a missing file is made from the schema file of the same name with .sql.
     /// </summary>
-    public class OleDbConnection : IDisposable
+    public class OleDbConnection
     {
         private string m_path;
         internal SqliteConnection SqliteConnection;
@@ -36,21 +36,10 @@ namespace System.Data.OleDb
                 }
             }
         }
-
-        public void Close()
-        {
-            SqliteConnection.Close();
-        }
-
-        public void Dispose()
-        {
-            Close();
-        }
     }
 
     public class OleDbParameter
     {
-        public string ParameterName;
         public object Value;
     }
 
@@ -64,7 +53,6 @@ namespace System.Data.OleDb
         public OleDbParameter AddWithValue(string parameterName, object value)
         {
             OleDbParameter parameter = new OleDbParameter();
-            parameter.ParameterName = parameterName;
             parameter.Value = value;
             Items.Add(parameter);
             return parameter;
@@ -126,7 +114,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public class OleDbDataReader : IDisposable
+    public class OleDbDataReader
     {
         private SqliteDataReader m_reader;
 
@@ -148,16 +136,6 @@ namespace System.Data.OleDb
         public bool Read()
         {
             return m_reader.Read();
-        }
-
-        public void Close()
-        {
-            m_reader.Close();
-        }
-
-        public void Dispose()
-        {
-            Close();
         }
     }
 }

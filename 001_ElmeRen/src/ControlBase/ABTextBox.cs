@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -91,7 +90,6 @@ namespace ElmeRen.ControlBase
         /// <summary>
         /// The typed text; empty while the error style shows.
         /// </summary>
-        [Browsable(true)]
         public override string Text
         {
             get { return m_isErrorStyle ? string.Empty : m_textBox.Text; }
