@@ -24,7 +24,10 @@ namespace BackEnd.Tests
             Account account = new Account();
             account.Username = "newcomer";
             account.Password = "pw";
-            Assert.True(registration.Register(account) > 0);
+            account.PhoneNumber = "13611112222";
+            long ownerHID = registration.Register(account);
+            Session.ID = new LoginService().Login(account);
+            Assert.Equal("13611112222", ((Profile)new ProfilingService().LoadProfile(ownerHID)).Phone);
             Assert.False(registration.IsAvailable("newcomer"));
             Assert.Throws<RegistrationFailureException>(() => registration.Register(account));
         }
@@ -121,7 +124,14 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "甲二", "乙" }, new[] { ((IContactInfo)contacts[0]).Name, ((IContactInfo)contacts[1]).Name });
 
             change = new PhonebookChange();
-            change.ContactSyncentries.Add(new ContactSyncentry("Delete", null, Contact(1, "甲二")));
+            change.Version = reply.Version;
+            change.ContactSyncentries.Add(new ContactSyncentry("Modify", Contact(1, "甲三"), Contact(1, "甲二")));
+            reply = service.SynchronizePhonebook(change);
+            Assert.Equal(version + 2, reply.Version);
+            Assert.Empty(reply.ContactSyncentries);
+
+            change = new PhonebookChange();
+            change.ContactSyncentries.Add(new ContactSyncentry("Delete", null, Contact(1, "甲三")));
             reply = service.SynchronizePhonebook(change);
             Assert.Equal("乙", ((IContactSyncentry)reply.ContactSyncentries[0]).NewContact.Name);
 

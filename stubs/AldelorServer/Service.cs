@@ -71,6 +71,7 @@ namespace AldelorServer
                         Account registered = NewAccount(registration.Username, registration.Password, registration.FullName);
                         registered.PhoneNumber = registration.PhoneNumber;
                         registered.Profile.Name = registration.FullName;
+                        registered.Profile.Phone = registration.PhoneNumber;
                         return registered.OwnerHID;
                     case "exoservice/Login.login":
                         Zalderex.Product.Aldelor.Data.Account login = (Zalderex.Product.Aldelor.Data.Account)args[0];
@@ -235,10 +236,11 @@ namespace AldelorServer
 
         /// <summary>
         /// Applies each entry, raises the version, and answers with the server's contacts that the
-        /// client did not send.
+        /// client did not send, or with none when the client already had the server's version.
         /// </summary>
         private PhonebookChange Synchronize(Account account, PhonebookChange change)
         {
+            bool current = change.Version == account.Phonebook.Version;
             IList contacts = account.Phonebook.Contacts;
             List<long> sent = new List<long>();
             foreach (ContactSyncentry entry in change.ContactSyncentries)
@@ -267,7 +269,7 @@ namespace AldelorServer
             reply.Version = account.Phonebook.Version;
             reply.Timestamp = account.Phonebook.Timestamp;
             foreach (IContactInfo contact in contacts)
-                if (!sent.Contains(contact.ContactSN))
+                if (!current && !sent.Contains(contact.ContactSN))
                     reply.ContactSyncentries.Add(new ContactSyncentry("Add", contact, null));
             return reply;
         }
