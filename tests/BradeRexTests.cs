@@ -60,6 +60,8 @@ namespace BackEnd.Tests
             Assert.True(service.delBuddy("a@mail.example"));
             Assert.False(service.delBuddy("a@mail.example"));
             Assert.Equal("\r", service.retrievePM("a@mail.example"));
+            // No reader is left open: a second Service, on a connection of its own, can write.
+            Assert.True(new BradeRex.Service().addBuddy(0, "c@mail.example"));
         }
 
         [Fact]

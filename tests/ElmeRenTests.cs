@@ -185,6 +185,8 @@ namespace BackEnd.Tests
             Assert.Equal("李四,输入新号码", Program.OnUi(() => Program.Find<Label>(changephone, "label1").Text));
             Control number = Program.Find<Control>(changephone, "abTextBox1");
             Control change = Program.Find<Control>(changephone, "abButton2");
+            Program.Click(change);
+            Assert.NotNull(Program.Visible("changephone"));
 
             Program.OnUi(() => number.Text = "13912345678");
             Assert.Equal("手机号码修改成功.", Program.ClickForMessage(change));

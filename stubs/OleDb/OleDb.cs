@@ -137,5 +137,10 @@ namespace System.Data.OleDb
         {
             return m_reader.Read();
         }
+
+        public void Close()
+        {
+            m_reader.Close();
+        }
     }
 }

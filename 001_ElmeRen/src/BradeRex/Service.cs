@@ -49,6 +49,7 @@ namespace BradeRex
                         // LID is read as a 32-bit int and widened; a non-int column type would
                         // throw and abort the loop.
                         long lid = (int)sdr["LID"];
+                        sdr.Close();
                         // Both sides are trimmed, so a change in surrounding whitespace alone does
                         // not trigger an update.
                         if (pm != oldpm)
@@ -56,6 +57,7 @@ namespace BradeRex
                             updatePM(lid, pm);
                         }
                     }
+                    sdr.Close();
                 }
             }
             catch { }
@@ -149,6 +151,7 @@ namespace BradeRex
                 {
                     pm = (sdr["PM"] == System.DBNull.Value) ? "" : sdr["PM"].ToString().Trim();
                 }
+                sdr.Close();
                 return pm;
             }
             catch
@@ -174,6 +177,7 @@ namespace BradeRex
                     up[0] = (sdr["UN"] == System.DBNull.Value) ? "" : sdr["UN"].ToString().Trim();
                     up[1] = (sdr["PWD"] == System.DBNull.Value) ? "" : sdr["PWD"].ToString().Trim();
                 }
+                sdr.Close();
                 return up;
             }
             catch

@@ -62,6 +62,8 @@ namespace ElmeRen.ControlBase
             if (disposing && (components != null))
             {
                 components.Dispose();
+                foreground.Dispose();
+                background.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -172,6 +174,7 @@ namespace ElmeRen.ControlBase
             g.DrawImage(background, 0, 0, background.Width, background.Height);
             g.DrawImage(foreground, new Rectangle(0, 0, foreground.Width, foreground.Height),
                 0, 0, foreground.Width, foreground.Height, GraphicsUnit.Pixel, imgAttributes);
+            imgAttributes.Dispose();
         }
     }
 }

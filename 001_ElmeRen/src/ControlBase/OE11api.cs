@@ -50,14 +50,14 @@ namespace ElmeRen.ControlBase
                     ci.BusinessTelephoneNumber = contact.WorkPhone ?? "";
                     ci.IMAddress = contact.Msn ?? "";
                     ci.Email1Address = contact.Email ?? "";
-                    // Failures in Find, CreateItem or Save are swallowed, so the caller cannot
-                    // tell a failed add from a skipped duplicate.
+                    // A skipped duplicate returns quietly; a failure in Find, CreateItem or Save
+                    // throws "oe_item_add_error".
                     ci.Save();
                 }
             }
             catch
             {
-                
+                throw new Exception("oe_item_add_error");
             }
         }
 
@@ -112,12 +112,12 @@ namespace ElmeRen.ControlBase
             Zalderex.Product.Aldelor.Data.ContactInfo contactInfo = null;
             if (folder.DefaultItemType == Outlook.OlItemType.olContactItem)
             {
-                // The Items iteration casts every element to ContactItem, so a folder with another
-                // item type such as a distribution list throws and ends the whole read.
-                foreach (Outlook.ContactItem item in folder.Items)
+                // Items of another type, such as a distribution list, are passed over.
+                foreach (object entry in folder.Items)
                 {
+                    Outlook.ContactItem item = entry as Outlook.ContactItem;
                     //必需有完整的姓名，以及联系方式（手机、商务电话、家庭电话）
-                    if ((!(string.IsNullOrEmpty(item.FullName) && string.IsNullOrEmpty(item.LastName) && string.IsNullOrEmpty(item.FirstName))) &&
+                    if (item != null && (!(string.IsNullOrEmpty(item.FullName) && string.IsNullOrEmpty(item.LastName) && string.IsNullOrEmpty(item.FirstName))) &&
                         (!(string.IsNullOrEmpty(item.MobileTelephoneNumber) && string.IsNullOrEmpty(item.BusinessTelephoneNumber) && string.IsNullOrEmpty(item.HomeTelephoneNumber))))
                     {
                         contactInfo = new Zalderex.Product.Aldelor.Data.ContactInfo();

@@ -52,8 +52,7 @@ namespace ElmeRen.Forms
             // without a resource failure.
             Zalderex.Product.Aldelor.Data.Account account = SubMain.GetAccount();
             label1.Text = account.FullName + ",输入新号码";
-            // The prompt is placed in the box as text, so an untouched box is not empty and passes
-            // the check in abButton2_Click.
+            // The prompt is placed in the box as text; abButton2_Click refuses this exact string.
             abTextBox1.Text = "输入新号码";
         }
 
@@ -70,8 +69,8 @@ namespace ElmeRen.Forms
 
         private void abButton2_Click(object sender, EventArgs e)
         {
-            // Only an empty box is refused; there is no format check on the number here.
-            if (!string.IsNullOrEmpty(abTextBox1.Text))
+            // An empty box or the prompt is refused; there is no format check on the number here.
+            if (!string.IsNullOrEmpty(abTextBox1.Text) && abTextBox1.Text != "输入新号码")
             {
                 SubMain.ChangePhone(this, abTextBox1.Text);
                 SubMain.Hide(this);
