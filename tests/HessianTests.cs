@@ -23,6 +23,23 @@ namespace BackEnd.Tests
             return ((MemoryStream)archivation.Result).ToArray();
         }
 
+        /// <summary>
+        /// Reads a data object written as a map of the given type with the given keys and values.
+        /// </summary>
+        private static object DataObject(Type type, params object[] pairs)
+        {
+            HessianArchivation archivation = new HessianArchivation();
+            archivation.ArchiveType(type);
+            foreach (object item in pairs)
+                archivation.ArchiveObject(item);
+            MemoryStream stream = new MemoryStream();
+            stream.WriteByte((byte)'M');
+            ((MemoryStream)archivation.Result).WriteTo(stream);
+            stream.WriteByte((byte)'z');
+            stream.Position = 0;
+            return new DataDearchivation(stream).DearchiveObject();
+        }
+
         internal static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -90,6 +107,39 @@ namespace BackEnd.Tests
             Assert.Equal("Main Street", copy.WorkAddress.Street);
             Assert.Equal("13800000000", ((Phone)copy.Phones[0]).Number);
             Assert.Equal("13800000000", copy.Phone);
+        }
+
+        [Fact]
+        public void DataObjectsPassOverUnknownFieldsAndKeepTheirOwner()
+        {
+            Assert.Equal("\u5f20\u4e09", ((Account)DataObject(typeof(Account), "loginOption", true, "fullName", "\u5f20\u4e09")).FullName);
+            Assert.Equal("13800000000", ((Phone)DataObject(typeof(Phone), "rank", 1, "number", "13800000000")).Number);
+
+            Contact contact = (Contact)DataObject(typeof(Contact), "ownerHID", 7L, "name", "\u5f20\u4e09");
+            DataArchivation archivation = new DataArchivation();
+            archivation.ArchiveObject(contact);
+            Contact copy = (Contact)new DataDearchivation(new MemoryStream(((MemoryStream)archivation.Result).ToArray())).DearchiveObject();
+            Assert.Equal(7, copy.OwnerHID);
+            Assert.Equal(contact.Name, copy.Name);
+        }
+
+        [Fact]
+        public void DataObjectsCompareAlikeBothWaysAndHashAlike()
+        {
+            Occupation sales = new Occupation();
+            sales.Department = "Sales";
+            Assert.False(sales.Equals(new Occupation()));
+            Assert.False(new Occupation().Equals(sales));
+
+            Address city = new Address();
+            city.Street = "Main Street";
+            city.City = "Beijing";
+            Address street = new Address();
+            street.Street = "Main Street";
+            Assert.False(city.Equals(street));
+            Assert.False(street.Equals(city));
+
+            Assert.Single(new System.Collections.Generic.HashSet<Phone> { new Phone("13800000000"), new Phone("13800000000") });
         }
 
         [Fact]

@@ -243,6 +243,7 @@ namespace Zalderex.Product.Aldelor.Data
 				else
 				{
 					//忽略。
+					objectDearchivation.DearchiveObject();
 				}
 			}//while(objectDearchivation.Ends() == false) Ends.
 

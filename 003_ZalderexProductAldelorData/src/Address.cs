@@ -214,8 +214,8 @@ namespace Zalderex.Product.Aldelor.Data
 		#region IHessianDeserializer 成员
 
 		/// <summary>
-		/// Reads key/value pairs until the end. The owner id is read and discarded, and other
-		/// unknown keys are not consumed.
+		/// Reads key/value pairs until the end. The owner id and other unknown keys are read and
+		/// discarded.
 		/// </summary>
 		public object Deserialize(IObjectDearchivation objectDearchivation)
 		{
@@ -233,6 +233,7 @@ namespace Zalderex.Product.Aldelor.Data
 				else if (key == "apartment") m_apartmentText = objectDearchivation.DearchiveString();
 				else if (key == "postalCode") m_postalCode = objectDearchivation.DearchiveString();
 				else if (key == "ownerHID") objectDearchivation.DearchiveLong();
+				else objectDearchivation.DearchiveObject();
 			}
 
 			return this;
@@ -257,46 +258,54 @@ namespace Zalderex.Product.Aldelor.Data
 		}
 
 		/// <summary>
-		/// Duplicate check over every text part. A part is compared only when this side is non-null
-		/// and the other is not empty, so e.g. "Main St" with no city equals "Main St" in any city.
+		/// Duplicate check over every text part. A part is compared when either side has text, so
+		/// null and empty count as the same, and "Main St" with no city differs from "Main St" in
+		/// a city.
 		/// </summary>
 		public bool Equals(Address address)
 		{
 			if (address == null) return false;
 
-			if (((Apartment != null) && !(address.Apartment == "")) || ((Apartment != null) && !(address.Apartment == "")))
+			if (((Apartment != null) && !(Apartment == "")) || ((address.Apartment != null) && !(address.Apartment == "")))
 				if (Apartment != address.Apartment) return false;
 
-			if (((Building != null) && !(address.Building == "")) || ((Building != null) && !(address.Building == "")))
+			if (((Building != null) && !(Building == "")) || ((address.Building != null) && !(address.Building == "")))
 				if (Building != address.Building) return false;
 
-			if (((City != null) && !(address.City == "")) || ((City != null) && !(address.City == "")))
+			if (((City != null) && !(City == "")) || ((address.City != null) && !(address.City == "")))
 				if (City != address.City) return false;
 
-			if (((Country != null) && !(address.Country == "")) || ((Country != null) && !(address.Country == "")))
+			if (((Country != null) && !(Country == "")) || ((address.Country != null) && !(address.Country == "")))
 				if (Country != address.Country) return false;
 
-			if (((District != null) && !(address.District == "")) || ((District != null) && !(address.District == "")))
+			if (((District != null) && !(District == "")) || ((address.District != null) && !(address.District == "")))
 				if (District != address.District) return false;
 
-			if (((PostalCode != null) && !(address.PostalCode == "")) || ((PostalCode != null) && !(address.PostalCode == "")))
+			if (((PostalCode != null) && !(PostalCode == "")) || ((address.PostalCode != null) && !(address.PostalCode == "")))
 				if (PostalCode != address.PostalCode) return false;
 
-			if (((Province != null) && !(address.Province == "")) || ((Province != null) && !(address.Province == "")))
+			if (((Province != null) && !(Province == "")) || ((address.Province != null) && !(address.Province == "")))
 				if (Province != address.Province) return false;
 
-			if (((Street != null) && !(address.Street == "")) || ((Street != null) && !(address.Street == "")))
+			if (((Street != null) && !(Street == "")) || ((address.Street != null) && !(address.Street == "")))
 				if (Street != address.Street) return false;
 
 			return true;
 		}
 
 		/// <summary>
-		/// Keeps the base per-instance hash, so equal addresses can hash differently.
+		/// Sums the hashes of the parts that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (string.IsNullOrEmpty(Apartment) ? 0 : Apartment.GetHashCode())
+				+ (string.IsNullOrEmpty(Building) ? 0 : Building.GetHashCode())
+				+ (string.IsNullOrEmpty(City) ? 0 : City.GetHashCode())
+				+ (string.IsNullOrEmpty(Country) ? 0 : Country.GetHashCode())
+				+ (string.IsNullOrEmpty(District) ? 0 : District.GetHashCode())
+				+ (string.IsNullOrEmpty(PostalCode) ? 0 : PostalCode.GetHashCode())
+				+ (string.IsNullOrEmpty(Province) ? 0 : Province.GetHashCode())
+				+ (string.IsNullOrEmpty(Street) ? 0 : Street.GetHashCode());
 		}
 	}
 }

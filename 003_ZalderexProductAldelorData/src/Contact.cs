@@ -278,8 +278,8 @@ namespace Zalderex.Product.Aldelor.Data
 		#region IHessianDeserializer 成员
 
 		/// <summary>
-		/// This is the only place the read-only OwnerHID gets a value. Unknown keys are not
-		/// consumed.
+		/// This is the only place the read-only OwnerHID gets a value. Unknown keys are read and
+		/// discarded.
 		/// </summary>
 		public object Deserialize(IObjectDearchivation objectDearchivation)
 		{
@@ -299,6 +299,7 @@ namespace Zalderex.Product.Aldelor.Data
 				else if (key == "constellation") m_constellation = objectDearchivation.DearchiveString();
 				else if (key == "birthday") m_birthday = objectDearchivation.DearchiveTime();
 				else if (key == "friendShip") m_friendShip = objectDearchivation.DearchiveBoolean();
+				else objectDearchivation.DearchiveObject();
 			}
 
 			return this;

@@ -510,8 +510,8 @@ namespace Zalderex.Product.Aldelor.Data
 		/// <returns></returns>
 		public object Deserialize(IObjectDearchivation objectDearchivation)
 		{
-			// Reads name and value pairs until the map ends. Names with no case fall through
-			// without a value being read.
+			// Reads name and value pairs until the map ends. The value of a name with no case is
+			// read and dropped.
 			while( objectDearchivation.Ends() == false )
 			{
 				string key = objectDearchivation.DearchiveString();
@@ -574,6 +574,9 @@ namespace Zalderex.Product.Aldelor.Data
 						break;
 					case "lastNamePy":
 						m_lastNamePy = objectDearchivation.DearchiveString();
+						break;
+					default:
+						objectDearchivation.DearchiveObject();
 						break;
 				}
 			}

@@ -142,8 +142,7 @@ namespace Zalderex.Product.Aldelor.Data
 		#region IHessianDeserializer 成员
 
 		/// <summary>
-		/// Reads until the archive ends. Keys outside the known set are not consumed together with
-		/// their value.
+		/// Reads until the archive ends. Keys outside the known set are read and discarded.
 		/// </summary>
 		public object Deserialize(IObjectDearchivation objectDearchivation)
 		{
@@ -157,6 +156,7 @@ namespace Zalderex.Product.Aldelor.Data
 				else if (key == "label") m_accountLabel = objectDearchivation.DearchiveString();
 				else if (key == "bindingFlag") m_bindingFlag = objectDearchivation.DearchiveBoolean();
 				else if (key == "ownerHID") objectDearchivation.DearchiveLong();
+				else objectDearchivation.DearchiveObject();
 			}
 
 			return this;
@@ -165,17 +165,17 @@ namespace Zalderex.Product.Aldelor.Data
 		#endregion
 
 		/// <summary>
-		/// Duplicate check on account value and account type only. A blank field on the other entry
-		/// matches anything, and label and binding flag are ignored.
+		/// Duplicate check on account value and account type only. A field is compared when either
+		/// side has text, so null and empty count as the same; label and binding flag are ignored.
 		/// </summary>
 		public bool Equals(Econnection econnection)
 		{
 			if (econnection == null) return false;
 
-			if (((AccountValue != null) && !(econnection.AccountValue == "")) || ((AccountValue != null) && !(econnection.AccountValue == "")))
+			if (((AccountValue != null) && !(AccountValue == "")) || ((econnection.AccountValue != null) && !(econnection.AccountValue == "")))
 				if (AccountValue != econnection.AccountValue) return false;
 
-			if (((AccountType != null) && !(econnection.AccountType == "")) || ((AccountType != null) && !(econnection.AccountType == "")))
+			if (((AccountType != null) && !(AccountType == "")) || ((econnection.AccountType != null) && !(econnection.AccountType == "")))
 				if (AccountType != econnection.AccountType) return false;
 
 			return true;
@@ -195,7 +195,8 @@ namespace Zalderex.Product.Aldelor.Data
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (string.IsNullOrEmpty(AccountValue) ? 0 : AccountValue.GetHashCode())
+				+ (string.IsNullOrEmpty(AccountType) ? 0 : AccountType.GetHashCode());
 		}
 	}
 }

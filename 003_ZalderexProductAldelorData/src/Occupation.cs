@@ -169,18 +169,17 @@ namespace Zalderex.Product.Aldelor.Data
 		{
 			if (occupation == null) return false;
 
-			// A field is compared only when this side is non-null and the other side is not empty.
-			// A blank field on the other entry therefore matches anything.
-			if (((Department != null) && !(occupation.Department == "")) || ((Department != null) && !(occupation.Department == "")))
+			// A field is compared when either side has text, so null and empty count as the same.
+			if (((Department != null) && !(Department == "")) || ((occupation.Department != null) && !(occupation.Department == "")))
 				if (Department != occupation.Department) return false;
 
-			if (((Organization != null) && !(occupation.Organization == "")) || ((Organization != null) && !(occupation.Organization == "")))
+			if (((Organization != null) && !(Organization == "")) || ((occupation.Organization != null) && !(occupation.Organization == "")))
 				if (Organization != occupation.Organization) return false;
 
-			if (((Position != null) && !(occupation.Position == "")) || ((Position != null) && !(occupation.Position == "")))
+			if (((Position != null) && !(Position == "")) || ((occupation.Position != null) && !(occupation.Position == "")))
 				if (Position != occupation.Position) return false;
 
-			if (((Title != null) && !(occupation.Title == "")) || ((Title != null) && !(occupation.Title == "")))
+			if (((Title != null) && !(Title == "")) || ((occupation.Title != null) && !(occupation.Title == "")))
 				if (Title != occupation.Title) return false;
 
 			return true;
@@ -205,10 +204,10 @@ namespace Zalderex.Product.Aldelor.Data
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (this.m_departmentText == null ? 0 : this.m_departmentText.GetHashCode())
-				+ (this.m_organizationText == null ? 0 : this.m_organizationText.GetHashCode())
-				+ (this.m_positionText == null ? 0 : this.m_positionText.GetHashCode())
-				+ (this.m_titleText == null ? 0 : this.m_titleText.GetHashCode());
+			return (string.IsNullOrEmpty(this.m_departmentText) ? 0 : this.m_departmentText.GetHashCode())
+				+ (string.IsNullOrEmpty(this.m_organizationText) ? 0 : this.m_organizationText.GetHashCode())
+				+ (string.IsNullOrEmpty(this.m_positionText) ? 0 : this.m_positionText.GetHashCode())
+				+ (string.IsNullOrEmpty(this.m_titleText) ? 0 : this.m_titleText.GetHashCode());
 		}
 	}
 }

@@ -230,8 +230,7 @@ namespace Zalderex.Product.Aldelor.Data
 		#region IHessianDeserializer 成员
 
 		/// <summary>
-		/// Unknown keys are skipped without reading a value, so the key that follows is read from
-		/// the wrong place in the stream.
+		/// Unknown keys are skipped together with their value.
 		/// </summary>
 		public object Deserialize(IObjectDearchivation objectDearchivation)
 		{
@@ -247,6 +246,7 @@ namespace Zalderex.Product.Aldelor.Data
 				else if (key == "number") m_phoneNumber = objectDearchivation.DearchiveString();
 				else if (key == "extension") m_phoneExtension = objectDearchivation.DearchiveString();
 				else if (key == "ownerHID") objectDearchivation.DearchiveLong();
+				else objectDearchivation.DearchiveObject();
 			}
 
 			return this;
@@ -261,15 +261,14 @@ namespace Zalderex.Product.Aldelor.Data
 				return false;
 			}
 
-			// The number is compared only when this side is non-null and the other side is not
-			// empty. A blank number on the other phone matches any number.
-			if (((Number != null) && !(phone.Number == "")) || ((Number != null) && !(phone.Number == "")))
+			// A field is compared when either side has text, so null and empty count as the same.
+			if (((Number != null) && !(Number == "")) || ((phone.Number != null) && !(phone.Number == "")))
 				if (Number != phone.Number)
 				{
 					return false;
 				}
 
-			if (((Type != null) && !(phone.Type == "")) || ((Type != null) && !(phone.Type == "")))
+			if (((Type != null) && !(Type == "")) || ((phone.Type != null) && !(phone.Type == "")))
 				if (Type != phone.Type)
 				{
 					return false;
@@ -291,12 +290,12 @@ namespace Zalderex.Product.Aldelor.Data
 		}
 
 		/// <summary>
-		/// Keeps the per-instance hash from the base class, so two phones that are Equals can still
-		/// hash differently in a hash-based collection.
+		/// Sums the hashes of the number and the type, which Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (string.IsNullOrEmpty(Number) ? 0 : Number.GetHashCode())
+				+ (string.IsNullOrEmpty(Type) ? 0 : Type.GetHashCode());
 		}
 	}
 }
