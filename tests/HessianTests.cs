@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -68,7 +69,7 @@ namespace BackEnd.Tests
             Hashtable map = new Hashtable();
             map.Add("key", 5L);
             HessianArchivation archivation = new HessianArchivation();
-            archivation.ArchiveObject(new ArrayList { longText, longBinary, time, map, true, 1.5, null, new ArrayList { 7 } });
+            archivation.ArchiveObject(new ArrayList { longText, longBinary, time, map, true, 1.5, null, new ArrayList { 7 }, (short)3 });
 
             HessianDearchivation dearchivation = new HessianDearchivation(new MemoryStream(((MemoryStream)archivation.Result).ToArray()));
             IList values = dearchivation.DearchiveList();
@@ -81,6 +82,18 @@ namespace BackEnd.Tests
             Assert.Equal(1.5, values[5]);
             Assert.Null(values[6]);
             Assert.Equal(7, ((IList)values[7])[0]);
+            Assert.Equal(3, values[8]);
+
+            // Another writer may send chunks of up to 0xffff.
+            MemoryStream wide = new MemoryStream();
+            wide.Write(new byte[] { (byte)'B', 0x80, 0 }, 0, 3);
+            wide.Write(longBinary, 0, 0x8000);
+            wide.Write(new byte[] { (byte)'S', 0x80, 0 }, 0, 3);
+            wide.Write(System.Text.Encoding.ASCII.GetBytes(new string('a', 0x8000)), 0, 0x8000);
+            wide.Position = 0;
+            dearchivation = new HessianDearchivation(wide);
+            Assert.Equal(longBinary.Take(0x8000), dearchivation.DearchiveBinary());
+            Assert.Equal(new string('a', 0x8000), dearchivation.DearchiveString());
         }
 
         [Fact]

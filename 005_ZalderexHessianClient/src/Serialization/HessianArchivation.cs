@@ -187,7 +187,7 @@ namespace Zalderex.Hessian.Client.Serialization
 			else if (sourceObject.GetType() == typeof(double))
 				ArchiveDouble((double)sourceObject);
 			else if (sourceObject.GetType() == typeof(short))
-				ArchiveShort((short)sourceObject);
+				ArchiveInteger((short)sourceObject);
 			else if (sourceObject.GetType() == typeof(int))
 				ArchiveInteger((int)sourceObject);
 			else if (sourceObject.GetType() == typeof(long))

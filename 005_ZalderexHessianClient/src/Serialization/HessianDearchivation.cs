@@ -58,9 +58,8 @@ namespace Zalderex.Hessian.Client.Serialization
 			System.Collections.ArrayList buffer= new System.Collections.ArrayList();
 			while(binaryTag == (char)(HessianConverter.HessianChunkBinary))
 			{
-				// The length is read as a signed short. A value at or above 0x8000 comes out
-				// negative, so the loop reads no bytes.
-				short chunkLength = m_sourceReader.ReadShort();
+				// The length is an unsigned 16-bit count, up to 0xffff.
+				int chunkLength = (ushort)m_sourceReader.ReadShort();
 
 				int i = 0;
 				while(i < chunkLength)
@@ -74,7 +73,7 @@ namespace Zalderex.Hessian.Client.Serialization
 
 			if(binaryTag == (char)(HessianConverter.HessianBinary))
 			{
-				short chunkLength = m_sourceReader.ReadShort();
+				int chunkLength = (ushort)m_sourceReader.ReadShort();
 
 				int i = 0;
 				while(i < chunkLength)
@@ -166,7 +165,7 @@ namespace Zalderex.Hessian.Client.Serialization
 			System.Collections.ArrayList buffer= new System.Collections.ArrayList();
 			while(stringTag == (char)(HessianConverter.HessianChunkString))
 			{
-				short chunkLength = m_sourceReader.ReadShort();
+				int chunkLength = (ushort)m_sourceReader.ReadShort();
 			
 				int i = 0;
 				while(i < chunkLength)
@@ -180,7 +179,7 @@ namespace Zalderex.Hessian.Client.Serialization
 
 			if(stringTag == (char)(HessianConverter.HessianString))
 			{
-				short chunkLength = m_sourceReader.ReadShort();
+				int chunkLength = (ushort)m_sourceReader.ReadShort();
 			
 				int i = 0;
 				while(i < chunkLength)
