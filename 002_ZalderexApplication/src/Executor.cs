@@ -24,11 +24,10 @@ namespace Zalderex.Application
 		/// Returns the elapse time starting from the program executed.
 		/// </summary>
 		/// <returns>Elapse time starting from the program executed.</returns>
-		public static int Elapse()
+		public static long Elapse()
 		{
-			// Ticks are 100 ns units; the int cast keeps only the low 32 bits, so past
-			// 2,147,483,647 ticks (about 214.7 seconds) the result wraps.
-			return (int) (DateTime.Now.Ticks - s_startingTicks);
+			// Ticks are 100 ns units.
+			return DateTime.Now.Ticks - s_startingTicks;
 		}
 
 		/// <summary>
