@@ -25,7 +25,7 @@ namespace ElmeRen
         public static binding frmBinding;
 
         /// <summary>The bound phone number once it was changed; null until then.</summary>
-        public static string S_B_phoneNo;
+        public static string ChangedPhone;
 
         public static void Run()
         {
@@ -136,7 +136,7 @@ namespace ElmeRen
             {
                 if (new BindingService().ChangePhone(CurrentPhone(), new Phone(number)))
                 {
-                    S_B_phoneNo = number;
+                    ChangedPhone = number;
                     frmBinding.refreshAccountMessage();
                     MessageBox.Show(form, "手机号码修改成功.");
                 }
@@ -150,11 +150,11 @@ namespace ElmeRen
         }
 
         /// <summary>
-        /// The current number: S_B_phoneNo once changed, else the profile's phone.
+        /// The current number: ChangedPhone once changed, else the profile's phone.
         /// </summary>
         private static Phone CurrentPhone()
         {
-            return new Phone(S_B_phoneNo ?? ((Profile)s_profile).Phone);
+            return new Phone(ChangedPhone ?? ((Profile)s_profile).Phone);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace BradeRex
             // The database file is looked up in the current working directory, not the
             // executable's folder, so launching from elsewhere opens a different or missing file.
             db = new OleDbConnection(
-                "Data Source=" + Environment.CurrentDirectory.ToString() + "\\dbc.mdb;"
+                "Data Source=" + Environment.CurrentDirectory + "\\dbc.mdb;"
                 +"Provider=Microsoft.Jet.OLEDB.4.0;User ID=Admin");
             db.Open();
         }
@@ -97,11 +97,7 @@ namespace BradeRex
                 if (count == 0)
                 {
                     cmd.CommandText = "insert into PM (ACC) values(?)";
-                    int sfv = cmd.ExecuteNonQuery();
-                    if (sfv > 0)
-                        return true;
-                    else
-                        return false;
+                    return cmd.ExecuteNonQuery() > 0;
                 }
                 return false;
             }
@@ -123,11 +119,7 @@ namespace BradeRex
                 cmd.Connection = db;
                 cmd.CommandText = "delete * from PM where acc = ?";
                 cmd.Parameters.AddWithValue("?", acc);
-                int sfv = cmd.ExecuteNonQuery();
-                if (sfv > 0)
-                    return true;
-                else
-                    return false;
+                return cmd.ExecuteNonQuery() > 0;
             }
             catch
             {
@@ -194,7 +186,7 @@ namespace BradeRex
         {
             try
             {
-                OleDbCommand cmd = new OleDbCommand("update PM set PM=?,SYN=1 where LID=" + lid + "", db);
+                OleDbCommand cmd = new OleDbCommand("update PM set PM=?,SYN=1 where LID=" + lid, db);
                 cmd.Parameters.AddWithValue("?", pm);
                 cmd.ExecuteNonQuery();
             }
@@ -282,10 +274,7 @@ namespace BradeRex
 
             Zalderex.Product.Aldelor.Robotservice.ChattingService srv =
             new Zalderex.Product.Aldelor.Robotservice.ChattingService();
-            IChattingInfo replyTalk = srv.Chat(ci);
-            // Assumes the service returns a ChattingInfo; any other IChattingInfo makes the cast
-            // throw.
-            return ((ChattingInfo)replyTalk).Message;
+            return srv.Chat(ci).Message;
         }
 
     }

@@ -107,8 +107,8 @@ namespace ElmeRen.ControlBase
             {
                 // Both files load before either is used; if the second fails, the background has
                 // already been replaced.
-                background = new Bitmap("" + backgroundfilename);
-                foreground = new Bitmap("" + foregroundfilename);
+                background = new Bitmap(backgroundfilename);
+                foreground = new Bitmap(foregroundfilename);
             }
             catch
             {

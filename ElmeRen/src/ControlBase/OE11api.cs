@@ -73,7 +73,7 @@ namespace ElmeRen.ControlBase
                     item.Delete();
                 }
             }
-            catch (System.Exception ex)
+            catch
             {
                 // The COM error is replaced by a fixed message key, so callers match on
                 // "oe_item_delete_error".
@@ -94,9 +94,9 @@ namespace ElmeRen.ControlBase
                 Outlook.NameSpace ns = application.GetNamespace("MAPI");               
                 // Reads from the first top-level store, 1-based as Outlook collections are, and
                 // walks all of its folders, not only the default Contacts folder.
-                GetAllContactA(ns.Folders[1]);
+                GetFolderContacts(ns.Folders[1]);
             }
-            catch (System.Exception ex)
+            catch
             {
                 throw new Exception("oe_item_get_error");
             }                                          
@@ -107,7 +107,7 @@ namespace ElmeRen.ControlBase
         /// 读取Microsoft Outlook中联系人
         /// </summary>
         /// <param name="folder"></param>
-        public static void GetAllContactA(Outlook.MAPIFolder folder)
+        public static void GetFolderContacts(Outlook.MAPIFolder folder)
         {
             Zalderex.Product.Aldelor.Data.ContactInfo contactInfo = null;
             if (folder.DefaultItemType == Outlook.OlItemType.olContactItem)
@@ -160,7 +160,7 @@ namespace ElmeRen.ControlBase
                 // Outlook folder indexes start at 1, so i + 1 covers 1 through Count.
                 for (i = 0; i < folder.Folders.Count; i++)
                 {
-                    GetAllContactA(folder.Folders[i + 1]);
+                    GetFolderContacts(folder.Folders[i + 1]);
                 }
             }                   
         }

@@ -51,7 +51,7 @@ namespace ElmeRen.Forms
         {
             Profile profile = (Profile)SubMain.GetProfile();
             // A phone number held in SubMain takes precedence over the one in the profile.
-            label1.Text = profile.Name + ",您的手机" + (SubMain.S_B_phoneNo ?? profile.Phone);
+            label1.Text = profile.Name + ",您的手机" + (SubMain.ChangedPhone ?? profile.Phone);
             // The hint text doubles as the box's content; the bind button checks for this exact
             // string.
             abTextBox1.Text = "输入手机收到的验证码";

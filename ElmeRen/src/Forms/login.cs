@@ -67,11 +67,11 @@ namespace ElmeRen.Forms
 
         private void abButton2_Click(object sender, EventArgs e)
         {
-            string _email = abTextBox1.Text;
+            string _username = abTextBox1.Text;
             string _password = abTextBox2.Text;
             // The user name is checked first, so with both boxes empty only the user name box
             // shows an error.
-            if (string.IsNullOrEmpty(_email))
+            if (string.IsNullOrEmpty(_username))
             {
                 abTextBox1.SetErrorStyle("请填写用户名");
             }
@@ -83,7 +83,7 @@ namespace ElmeRen.Forms
             {
                 // Sign-in and its result are handled by SubMain; this form only gathers the two
                 // values.
-                SubMain.Login(this, _email, _password);
+                SubMain.Login(this, _username, _password);
             }
         }
 

@@ -16,8 +16,7 @@ namespace ElmeRen.Forms
             this.abTextBox1.SetErrorStyle("err");
             // Loads the icon from a fixed local path, so the constructor throws if that file is
             // absent.
-            Bitmap mp = new Bitmap(@"e:\png.png");
-            this.abTextBox1.ControlIcon = mp;
+            this.abTextBox1.ControlIcon = new Bitmap(@"e:\png.png");
         }
 
         #region Windows 窗体设计器生成的代码
