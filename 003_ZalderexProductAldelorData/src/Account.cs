@@ -14,7 +14,7 @@ namespace Zalderex.Product.Aldelor.Data
 		/// Has no setter. It gets a value only through Deserialize, and a new Account sends
 		/// ownerHID 0.
 		/// </summary>
-		private long m_ownerHId;
+		private long m_ownerHID;
 
 		private string m_phoneNumber;
 
@@ -54,7 +54,7 @@ namespace Zalderex.Product.Aldelor.Data
 		{
 			get
 			{
-				return m_ownerHId;
+				return m_ownerHID;
 			}
 		}
 
@@ -185,10 +185,10 @@ namespace Zalderex.Product.Aldelor.Data
 				objectArchivation.ArchiveString(m_fullName);
 			}
 			
-			if( m_ownerHId != long.MinValue )
+			if( m_ownerHID != long.MinValue )
 			{
 				objectArchivation.ArchiveString("ownerHID");
-				objectArchivation.ArchiveLong(m_ownerHId);
+				objectArchivation.ArchiveLong(m_ownerHID);
 			}
 
 			//布尔。
@@ -234,7 +234,7 @@ namespace Zalderex.Product.Aldelor.Data
 				}
 				else if( key == "ownerHID" )
 				{
-					m_ownerHId = objectDearchivation.DearchiveLong();
+					m_ownerHID = objectDearchivation.DearchiveLong();
 				}
 				else if( key == "activated" )
 				{

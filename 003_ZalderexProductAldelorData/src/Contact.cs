@@ -36,7 +36,7 @@ namespace Zalderex.Product.Aldelor.Data
 	/// </summary>
 	public class Contact : IContact, IHessianSerializer, IHessianDeserializer
 	{
-		private long m_ownerHId;
+		private long m_ownerHID;
 		private long m_contactSN;
 		private string m_name;
 		private string m_phone;
@@ -60,7 +60,7 @@ namespace Zalderex.Product.Aldelor.Data
 		{
 			get
 			{
-				return this.m_ownerHId;
+				return this.m_ownerHID;
 			}
 		}
 
@@ -204,10 +204,10 @@ namespace Zalderex.Product.Aldelor.Data
 		{
 			// The ids are skipped only when they equal long.MinValue, so a default zero is still
 			// written.
-			if (m_ownerHId != long.MinValue)
+			if (m_ownerHID != long.MinValue)
 			{
 				objectArchivation.ArchiveString("ownerHID");
-				objectArchivation.ArchiveLong(m_ownerHId);
+				objectArchivation.ArchiveLong(m_ownerHID);
 			}
 
 			if (m_contactSN != long.MinValue)
@@ -287,7 +287,7 @@ namespace Zalderex.Product.Aldelor.Data
 			{
 				string key = objectDearchivation.DearchiveString();
 
-				if (key == "ownerHID") m_ownerHId = objectDearchivation.DearchiveLong();
+				if (key == "ownerHID") m_ownerHID = objectDearchivation.DearchiveLong();
 				else if (key == "contactSN") m_contactSN = objectDearchivation.DearchiveLong();
 				else if (key == "contactHID") m_contactHID = objectDearchivation.DearchiveLong();
 				else if (key == "name") m_name = objectDearchivation.DearchiveString();

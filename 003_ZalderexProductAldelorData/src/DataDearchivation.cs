@@ -28,10 +28,9 @@ namespace Zalderex.Product.Aldelor.Data
 		protected override Type ResolveType(string typeName)
 		{
 			//寻找父类。
-			Type baseType = null;
 			// The base resolver is tried first. Only names it cannot map are looked up in this
 			// assembly's namespace.
-			baseType = base.ResolveType(typeName);
+			Type baseType = base.ResolveType(typeName);
 
 			//查找。
 			if( baseType != null )

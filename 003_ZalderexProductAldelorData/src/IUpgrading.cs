@@ -7,6 +7,6 @@ namespace Zalderex.Product.Aldelor.Data
 	{
 		string ComponentName { get; }
 		IVersion ComponentVersion { get; set; }
-		byte[] ComponenetBytes { get; set; }
+		byte[] ComponentBytes { get; set; }
 	}
 }
