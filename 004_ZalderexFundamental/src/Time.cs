@@ -45,7 +45,7 @@ namespace Zalderex.Fundamental
 
 
 
-        /// <param name="timeMilliseconds">Ticks of 100 nanoseconds past 0001/1/1 00:00:00.</param>
+        /// <param name="timeTicks">Ticks of 100 nanoseconds past 0001/1/1 00:00:00.</param>
 
 
 
@@ -53,12 +53,11 @@ namespace Zalderex.Fundamental
 
 
 
-        public Time(long timeMilliseconds)
+        public Time(long timeTicks)
         {
-            // Despite the parameter name, the value is counted in 100-nanosecond ticks, not
-            // milliseconds; 10,000,000 ticks is one second past midnight of 0001/1/1. The kind is
-            // left Unspecified.
-            m_underlyingDatetime = new System.DateTime(timeMilliseconds);
+            // 10,000,000 ticks is one second past midnight of 0001/1/1. The kind is left
+            // Unspecified.
+            m_underlyingDatetime = new System.DateTime(timeTicks);
         }
 
 
@@ -75,7 +74,7 @@ namespace Zalderex.Fundamental
 
 
 
-        /// <param name="timeMilliseconds">Ticks of 100 nanoseconds past 0001/1/1 00:00:00.</param>
+        /// <param name="timeTicks">Ticks of 100 nanoseconds past 0001/1/1 00:00:00.</param>
 
 
 
@@ -91,10 +90,10 @@ namespace Zalderex.Fundamental
 
 
 
-        public Time(long timeMilliseconds, System.DateTimeKind timeType)
+        public Time(long timeTicks, System.DateTimeKind timeType)
         {
-            // The value is read as ticks, so one millisecond needs 10,000 here.
-            m_underlyingDatetime = new System.DateTime(timeMilliseconds, timeType);
+            // One millisecond is 10,000 ticks.
+            m_underlyingDatetime = new System.DateTime(timeTicks, timeType);
         }
 
 

@@ -78,15 +78,15 @@ namespace Zalderex.Fundamental.Collection
 
 
 
-        /// <param name="underlyCollection">Underlying collection.</param>
+        /// <param name="underlyingCollection">Underlying collection.</param>
 
 
 
-        public ReadonlyList(ICollection underlyCollection)
+        public ReadonlyList(ICollection underlyingCollection)
         {
             // Unlike the IList overload, this copies the collection, so later changes to the
             // source are not seen; a null collection throws here.
-            m_underlyingList = new ArrayList(underlyCollection);
+            m_underlyingList = new ArrayList(underlyingCollection);
         }
 
 
