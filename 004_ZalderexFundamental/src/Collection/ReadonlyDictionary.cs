@@ -1,62 +1,22 @@
 using System.Collections;
 
-
 namespace Zalderex.Fundamental.Collection
 {
-
-
     /// <summary>
-
-
-
     /// Implements readonly dictionary.
-
-
-
     /// </summary>
-
-
-
     /// <seealso cref="IReadonlyCollection"/>
-
-
-
     public class ReadonlyDictionary : IReadonlyDictionary
     {
-
-
         /// <summary>
-
-
-
         /// Implements underlying readonly dictionary.
-
-
-
         /// </summary>
-
-
-
         private IDictionary m_underlyingDictionary;
 
-
-
         /// <summary>
-
-
-
         /// Constructs readonly dictionary.
-
-
-
         /// </summary>
-
-
-
         /// <param name="underlyingDictionary">Underlying dictionary.</param>
-
-
-
         public ReadonlyDictionary(IDictionary underlyingDictionary)
         {
             // The dictionary is wrapped, not copied, so later changes made through the original
@@ -64,28 +24,11 @@ namespace Zalderex.Fundamental.Collection
             m_underlyingDictionary = underlyingDictionary;
         }
 
-
-
         /// <summary>
-
-
-
         /// Gets value of specified key.
-
-
-
         /// </summary>
-
-
-
         /// <param name="constituentKey">The key whose value to get.</param>
-
-
-
         /// <returns>Value for specified key.</returns>
-
-
-
         public object this[object constituentKey]
         {
             get
@@ -96,20 +39,9 @@ namespace Zalderex.Fundamental.Collection
             }
         }
 
-
-
         /// <summary>
-
-
-
         /// Gets enumerable collection of keys in dictionary.
-
-
-
         /// </summary>
-
-
-
         public IReadonlyCollection Keys
         {
             get
@@ -120,20 +52,9 @@ namespace Zalderex.Fundamental.Collection
             }
         }
 
-
-
         /// <summary>
-
-
-
         /// Gets enumerable collection of values in dictionary.
-
-
-
         /// </summary>
-
-
-
         public IReadonlyCollection Values
         {
             get
@@ -144,20 +65,9 @@ namespace Zalderex.Fundamental.Collection
             }
         }
 
-
-
         /// <summary>
-
-
-
         /// Gets number of items in collection.
-
-
-
         /// </summary>
-
-
-
         public int Count
         {
             get
@@ -166,52 +76,21 @@ namespace Zalderex.Fundamental.Collection
             }
         }
 
-
-
         /// <summary>
-
-
-
         /// Determines whether given item is in collection.
-
-
-
         /// </summary>
-
-
-
         /// <param name="constituentKey">Item to be tested.</param>
-
-
-
         /// <returns>Whether collection contains specified item.</returns>
-
-
-
         public bool Contains(object constituentKey)
         {
             // Tests keys only, matching the IDictionary contract, never values.
             return m_underlyingDictionary.Contains(constituentKey);
         }
 
-
-
         /// <summary>
-
-
-
         /// Gets enumerator for collection.
-
-
-
         /// </summary>
-
-
-
         /// <returns>Enumerator for collection.</returns>
-
-
-
         IEnumerator IEnumerable.GetEnumerator()
         {
             // Enumeration yields DictionaryEntry pairs from the underlying dictionary, not bare
