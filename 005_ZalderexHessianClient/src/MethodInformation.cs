@@ -51,18 +51,18 @@ namespace Zalderex.Hessian.Client
 			/// </summary>
 			public void ArchiveMethod()
 			{
-				ArchivateHead(m_methodInformation.MethodName);
+				ArchiveHead(m_methodInformation.MethodName);
 
 				foreach(object parameter in m_methodInformation.Parameters)
 				{
 					ArchiveObject(parameter);
 				}
 
-				ArchivateTail();
+				ArchiveTail();
 			}
 
 
-			protected void ArchivateHead(string methodName)
+			protected void ArchiveHead(string methodName)
 			{
 				char[] methodNameBuffer = methodName.ToCharArray();
 
@@ -78,7 +78,7 @@ namespace Zalderex.Hessian.Client
 					m_targetWriter.WriteByte(b);
 			}
 
-			protected void ArchivateTail()
+			protected void ArchiveTail()
 			{
 				m_targetWriter.WriteChar((char)(HessianConverter.HessianEnd));
 			}

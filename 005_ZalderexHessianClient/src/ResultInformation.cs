@@ -88,11 +88,11 @@ namespace Zalderex.Hessian.Client
 			{
 				if(m_sourceReader.ReadChar() == (char)(HessianConverter.HessianFault))
 				{
-					string fault_Code = DearchiveString();
-					string fault_Message = DearchiveString();
-					string fault_Code1 = DearchiveString();
-					string fault_Message1 = DearchiveString();
-					string fault_Code2 = DearchiveString();
+					string codeKey = DearchiveString();
+					string code = DearchiveString();
+					string messageKey = DearchiveString();
+					string message = DearchiveString();
+					string detailKey = DearchiveString();
 					
 					if(m_sourceReader.ReadChar() == (char)(HessianConverter.HessianMap))
 					{

@@ -209,9 +209,9 @@ namespace Zalderex.Hessian.Client.Serialization
 				// The wire value is milliseconds since the Unix epoch. Adding the offset to it and
 				// multiplying by 10000 turns it into .NET ticks. For example, 0 becomes the Unix
 				// epoch in UTC, which is then converted to local time.
-				long ticks = m_sourceReader.ReadLong();
+				long milliseconds = m_sourceReader.ReadLong();
 
-				DateTime result = new DateTime((ticks + 62135596800000L) * 10000L ,DateTimeKind.Utc);
+				DateTime result = new DateTime((milliseconds + 62135596800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 						result = result.ToLocalTime();
 
 				return result;
@@ -237,7 +237,7 @@ namespace Zalderex.Hessian.Client.Serialization
 				while(charIndex < buffer.Length)
 				{
 					buffer[charIndex] = m_sourceReader.ReadChar();
-					charIndex = ++charIndex;
+					charIndex++;
 				}
 
 				string typeName = new string(buffer);
@@ -391,9 +391,7 @@ namespace Zalderex.Hessian.Client.Serialization
 		{
 			typeName = typeName.Substring(typeName.LastIndexOf('.') + 1);
 
-			Type type = null;
-
-			type = Type.GetType(string.Format("System.{0}", typeName));
+			Type type = Type.GetType(string.Format("System.{0}", typeName));
 			if(type != null)
 				return type;
 
