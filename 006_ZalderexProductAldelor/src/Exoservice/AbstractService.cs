@@ -36,17 +36,17 @@ namespace Zalderex.Product.Aldelor.Exoservice
                 Stream responseStream = null;
                 try
                 {
-                    /// Process request.
+                    // Process request.
                     MethodInformation.MethodArchivation archivation = new ExoserviceMethodArchivation(methodInformation);
                     archivation.ArchiveMethod();
                     WebRequest webRequest = OpenConnection();
-                    /// Process response.
+                    // Process response.
                     SendRequest(webRequest, (MemoryStream) archivation.Result);
                     responseStream = GetResponse(webRequest);
                     // Starts at -1 so the loop runs at least once; a read of 0 bytes ends it.
                     int length = -1;
                     byte[] buffer;
-                    MemoryStream dearchivation = new MemoryStream();
+                    MemoryStream replyBody = new MemoryStream();
                     bool isFirstRead = true;
                     while (length != 0)
                     {
@@ -70,7 +70,7 @@ namespace Zalderex.Product.Aldelor.Exoservice
                             {
                                 // Assumes the first read returned at least 16 bytes; the header is
                                 // never written to the dearchive stream.
-                                dearchivation.Write(buffer, 16, length - 16);
+                                replyBody.Write(buffer, 16, length - 16);
                             }
                             isFirstRead = false;
                         }
@@ -78,14 +78,14 @@ namespace Zalderex.Product.Aldelor.Exoservice
                         {
                             if (length != 0)
                             {
-                                dearchivation.Write(buffer, 0, length);
+                                replyBody.Write(buffer, 0, length);
                             }
                         }
                     }
                     // Rewinds so dearchiving starts at the first byte after the header.
-                    dearchivation.Position = 0;
-                    /// Process result.
-                    ResultInformation.ResultDearchivation dearchive = new ExoserviceResultDearchivation(dearchivation);
+                    replyBody.Position = 0;
+                    // Process result.
+                    ResultInformation.ResultDearchivation dearchive = new ExoserviceResultDearchivation(replyBody);
                     ResultInformation result = dearchive.DearchiveResult();
                     // A server fault arrives as an Exception value in the result and is rethrown
                     // here so callers see it as an error.
@@ -147,8 +147,7 @@ namespace Zalderex.Product.Aldelor.Exoservice
             protected override Type ResolveType(string typeName)
             {
                 typeName = typeName.Substring(typeName.LastIndexOf('.') + 1);
-                Type result = null;
-                result = base.ResolveType(typeName);
+                Type result = base.ResolveType(typeName);
                 if (result != null)
                 {
                     return result;
@@ -194,15 +193,14 @@ namespace Zalderex.Product.Aldelor.Exoservice
             /// </summary>
             protected override Exception DearchiveFault()
             {
-                char c = m_sourceReader.ReadChar();
-                if (c == 'f')
+                if (m_sourceReader.ReadChar() == (char)HessianConverter.HessianFault)
                 {
+                    string codeKey = DearchiveString();
                     string code = DearchiveString();
-                    string codeOwner = DearchiveString();
-                    string className = DearchiveString();
+                    string messageKey = DearchiveString();
                     string message = DearchiveString();
-                    string type = DearchiveString();
-                    if (m_sourceReader.ReadChar() == 'M')
+                    string detailKey = DearchiveString();
+                    if (m_sourceReader.ReadChar() == (char)HessianConverter.HessianMap)
                     {
                         Type exceptionType = DearchiveType();
                         // Consumes the marker after the type; its value is not checked.
